@@ -3,6 +3,11 @@ using UnityEngine;
 
 namespace Assets.OVR.Scripts
 {
+	/// <summary>
+	/// Fix callback of a FixRecord; it acts on the record's target object.
+	/// </summary>
+	public delegate void FixMethodDelegate(Object obj);
+
     /// <summary>
     /// Diagnostic entry with a category and a message.
     /// </summary>

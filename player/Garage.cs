@@ -1,0 +1,1 @@
+public static class Garage { public static void Build(Game game) { Kit.Rig(); } }

@@ -1,0 +1,1 @@
+public static class Office { public static void Build(Game game) { Kit.Rig(); } }

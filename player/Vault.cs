@@ -1,0 +1,1 @@
+public static class Vault { public static void Build(Game game) { Kit.Rig(); } }
