@@ -45,6 +45,74 @@ public static class Kit
         return source;
     }
 
+    // the shed's equipment; an item's objectID is its place in this list, the harness's is 34
+    public static readonly string[] General =
+    {
+        "Hard Hat 1", "Hard Hat 2", "Safety Glasses 1", "Safety Glasses 2", "First Aid", "Walkie 1", "Walkie 2",
+        "Ladder", "Tripod", "Crank 1", "Crank 2", "Sensor 1", "Sensor 2",
+    };
+
+    public static int Id(string name) =>
+        name == "Harness" ? 34 : System.Array.IndexOf(General, name) is int i && i >= 0 ? i
+        : 13 + System.Array.IndexOf(new[] { "Keys", "Safety Cones", "Allegro 1", "Allegro 2" }, name);
+
+    public static GameObject Hidden(GameObject go)
+    {
+        go.SetActive(false);
+        return go;
+    }
+
+    // an item's target, on a higher, wider ring
+    public static GameObject Target(string item, int slot) => Obj(item + " Target", Ring(slot, 8f, 4f));
+
+    // "Do Not Destroy" and "Progress Tracker", kept across scene loads
+    public static void Persistent()
+    {
+        GameObject dnd = Obj("Do Not Destroy", Vector3.zero);
+        dnd.AddComponent<doNotDestroyEquipment>();
+        dnd.AddComponent<manageDoNotDestroyProgress>();
+        GameObject progress = Obj("Progress Tracker", Vector3.zero);
+        progress.AddComponent<dontDestroyProgress>();
+        progress.AddComponent<ManageDontDestroyEquipment>();
+    }
+
+    // the cone holder and its three cones, with their targets beside the holder's target
+    public static moveCones Cones(GameObject holder, GameObject unlock, bool inShed)
+    {
+        moveCones move = holder.AddComponent<moveCones>();
+        move.objectID = Id(holder.name);
+        move.target_obj = GameObject.Find(holder.name + " Target").transform;
+        move.inShed = inShed;
+        move.doReturn = true;
+        move.objectCollider = holder.GetComponent<BoxCollider>();
+        move.unlock = unlock;
+        GameObject[] cone = new GameObject[3];
+        Transform[] target = new Transform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            cone[i] = Obj("Cone " + (i + 1), holder.transform.position + new Vector3(0f, 0.1f * (i + 1), 0f));
+            target[i] = Obj("Cone Target " + (i + 1), move.target_obj.position + new Vector3(0f, 0.1f * (i + 1), 0f)).transform;
+        }
+        (move.cone1, move.cone2, move.cone3) = (cone[0], cone[1], cone[2]);
+        (move.target1, move.target2, move.target3) = (target[0], target[1], target[2]);
+        return move;
+    }
+
+    // an air blower and its tube, coiled until the blower is placed
+    public static moveAllegro Allegro(GameObject allegro, GameObject unlock, bool inShed)
+    {
+        moveAllegro move = allegro.AddComponent<moveAllegro>();
+        move.objectID = Id(allegro.name);
+        move.target = GameObject.Find(allegro.name + " Target").transform;
+        move.inShed = inShed;
+        move.doReturn = true;
+        move.objectCollider = allegro.GetComponent<BoxCollider>();
+        move.unlock = unlock;
+        move.tube1 = Obj(allegro.name + " Tube", allegro.transform.position + Vector3.up * 0.3f);
+        move.tube2 = Hidden(Obj(allegro.name + " Tube Laid", allegro.transform.position + Vector3.up * 0.3f));
+        return move;
+    }
+
     // "Player" with a BoxCollider, its child "Main Camera" as the head, and "GvrEditorEmulator".
     public static void Rig()
     {
