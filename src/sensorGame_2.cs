@@ -859,7 +859,7 @@ public class sensorGame_2 : MonoBehaviour
             }
 
 
-            if (levelTime[0] > 5)
+            if (levelTime[0] <= 5)
             {
                 level0Time.color = badValueColor;
             }
@@ -868,7 +868,7 @@ public class sensorGame_2 : MonoBehaviour
                 level0Time.color = goodValueColor;
             }
 
-            if (levelTime[1] > 5)
+            if (levelTime[1] <= 5)
             {
                 level1Time.color = badValueColor;
             }
@@ -878,7 +878,7 @@ public class sensorGame_2 : MonoBehaviour
             }
 
 
-            if (levelTime[2] > 5)
+            if (levelTime[2] <= 5)
             {
                 level2Time.color = badValueColor;
             }

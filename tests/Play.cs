@@ -21,6 +21,15 @@ public class Play
         Do(commands);
     }
 
+    // The vault, loaded from the garage with these items taken (state 1), as a garage run leaves them.
+    public static Play Vault(params string[] taken)
+    {
+        var play = new Play(1);
+        foreach (string item in taken) Object.FindObjectOfType<doNotDestroyEquipment>().objectStates[Kit.Id(item)] = 1;
+        Engine.LoadScene(2);
+        return play;
+    }
+
     public Play Do(string commands)
     {
         Lines.Clear();
