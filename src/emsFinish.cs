@@ -12,7 +12,7 @@ public class emsFinish : MonoBehaviour
 	public GameObject emsCalled;
 	public GameObject emsCalledcheck;
 
-	void awake()
+	void Awake()
 	{
 		emsCalled.SetActive (false);
 		emsMakeCall.SetActive (true);

@@ -7,7 +7,7 @@ public class GarageTests
     // the foreman's steps 0 and 1, then step 2 unlocks the equipment
     public const string Unlock = "wait 5.1\nbutton Trigger\nwait 0.1\n";
 
-    static string Take(params string[] items) => string.Concat(items.Select(i => $"look {i}\nkey E\n"));
+    public static string Take(params string[] items) => string.Concat(items.Select(i => $"look {i}\nkey E\n"));
 
     public static readonly string TakeAll = Unlock + Take(Kit.General) + Take("Keys", "Safety Cones", "Allegro 1", "Allegro 2", "Harness Box", "Strap 1", "Strap 2", "Strap 3", "Strap 4");
 
