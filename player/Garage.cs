@@ -109,21 +109,7 @@ public static class Garage
         }
 
         GameObject keys = Item("Keys");
-        moveKeys moveKeys = keys.AddComponent<moveKeys>();
-        moveKeys.objectID = Id("Keys");
-        moveKeys.target_obj = GameObject.Find("Keys Target").transform;
-        moveKeys.doReturn = true;
-        moveKeys.inShed = true;
-        moveKeys.unlock = unlock;
-        GameObject[] key = new GameObject[4];
-        Transform[] keyTarget = new Transform[4];
-        for (int i = 0; i < 4; i++)
-        {
-            key[i] = Obj("Key " + (i + 1), keys.transform.position + new Vector3(0f, 0.1f * i, 0f));
-            keyTarget[i] = Obj("Key Target " + (i + 1), moveKeys.target_obj.position + new Vector3(0f, 0.1f * i, 0f)).transform;
-        }
-        (moveKeys.key1, moveKeys.key2, moveKeys.key3, moveKeys.key4) = (key[0], key[1], key[2], key[3]);
-        (moveKeys.target1, moveKeys.target2, moveKeys.target3, moveKeys.target4) = (keyTarget[0], keyTarget[1], keyTarget[2], keyTarget[3]);
+        moveKeys moveKeys = Keys(keys, unlock, true);
         emitRayGarageKeys keysRay = keys.AddComponent<emitRayGarageKeys>();
         keysRay.cam = Head;
         keysRay.m_layerMask = 1 << Items;

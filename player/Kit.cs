@@ -76,6 +76,27 @@ public static class Kit
         progress.AddComponent<ManageDontDestroyEquipment>();
     }
 
+    // the key holder and its four keys, with their targets beside the holder's target
+    public static moveKeys Keys(GameObject holder, GameObject unlock, bool inShed)
+    {
+        moveKeys move = holder.AddComponent<moveKeys>();
+        move.objectID = Id(holder.name);
+        move.target_obj = GameObject.Find(holder.name + " Target").transform;
+        move.inShed = inShed;
+        move.doReturn = true;
+        move.unlock = unlock;
+        GameObject[] key = new GameObject[4];
+        Transform[] target = new Transform[4];
+        for (int i = 0; i < 4; i++)
+        {
+            key[i] = Obj("Key " + (i + 1), holder.transform.position + new Vector3(0f, 0.1f * i, 0f));
+            target[i] = Obj("Key Target " + (i + 1), move.target_obj.position + new Vector3(0f, 0.1f * i, 0f)).transform;
+        }
+        (move.key1, move.key2, move.key3, move.key4) = (key[0], key[1], key[2], key[3]);
+        (move.target1, move.target2, move.target3, move.target4) = (target[0], target[1], target[2], target[3]);
+        return move;
+    }
+
     // the cone holder and its three cones, with their targets beside the holder's target
     public static moveCones Cones(GameObject holder, GameObject unlock, bool inShed)
     {

@@ -43,14 +43,8 @@ public static class Vault
         // the keys come before the door, which samples them at Start
         GameObject keyIcon = Obj("Key Icon", Vector3.zero);
         GameObject keys = Obj("Keys", Ring(-4));
-        moveKeys moveKeys = keys.AddComponent<moveKeys>();
-        moveKeys.objectID = Id("Keys");
-        moveKeys.unlock = keyIcon;
-        moveKeys.target_obj = Target("Keys", -4).transform;
-        GameObject[] key = new GameObject[4];
-        for (int i = 0; i < 4; i++) key[i] = Obj("Key " + (i + 1), keys.transform.position + new Vector3(0f, 0.1f * i, 0f));
-        (moveKeys.key1, moveKeys.key2, moveKeys.key3, moveKeys.key4) = (key[0], key[1], key[2], key[3]);
-        (moveKeys.target1, moveKeys.target2, moveKeys.target3, moveKeys.target4) = (moveKeys.target_obj, moveKeys.target_obj, moveKeys.target_obj, moveKeys.target_obj);
+        Target("Keys", -4);
+        moveKeys moveKeys = Keys(keys, keyIcon, false);
 
         // the door comes before the equipment, whose Start hides the key icon until the door opens
         GameObject door = Obj("Vault Door", Ring(2));
@@ -58,7 +52,7 @@ public static class Vault
         vaultDoor.boxCollider = Box(door, Items, 1f);
         vaultDoor.ac_door = door.AddComponent<Animator>();
         vaultDoor.unlocked = keyIcon;
-        vaultDoor.keys = key[0];
+        vaultDoor.keys = moveKeys.key1;
         vaultDoor.keyinlock = Hidden(Obj("Key In Lock", door.transform.position));
         vaultDoor.target = Obj("Lock", door.transform.position + Vector3.up * 0.2f);
         vaultDoor.tutorial_Vault = tutorial;

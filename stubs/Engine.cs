@@ -42,7 +42,7 @@ namespace UnityEngine
             frame = 0;
             quitRequested = false;
             onReport = null;
-            Random.state = new System.Random(0);
+            Seed(0);
             Input.Clear(true);
             Physics.touching.Clear();
         }

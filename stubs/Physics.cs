@@ -26,11 +26,11 @@ namespace UnityEngine
         public static implicit operator LayerMask(int value) => new LayerMask { value = value };
     }
 
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
-        internal virtual (Vector3 min, Vector3 max) Box => (transform.position, transform.position);
+        internal abstract (Vector3 min, Vector3 max) Box { get; }
         internal bool Live => enabled && this && gameObject.activeInHierarchy;
     }
 

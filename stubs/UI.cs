@@ -34,9 +34,8 @@ namespace UnityEngine.UI
 
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
-            float from = color.a;
             if (fadeDuration >= 0f && fadeTo == alpha) return;
-            fadeFrom = from;
+            fadeFrom = color.a;
             fadeTo = alpha;
             fadeStart = Time.time;
             fadeDuration = duration;
