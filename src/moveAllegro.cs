@@ -107,6 +107,7 @@ public class moveAllegro : MonoBehaviour
                 {
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
 				break;
 			
@@ -120,6 +121,7 @@ public class moveAllegro : MonoBehaviour
                 {
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
 				break;
 			

@@ -72,8 +72,7 @@ public class moveCharacter : MonoBehaviour
 
         // Apply force to the Rigidbody to make it rotate, then move forward at a fixed speed
         thisRigidbody.AddRelativeTorque(rotInput);
-        // The direction is a world-space vector passed to a relative force, so it is read again in
-        // this body's local axes.
-        thisRigidbody.AddRelativeForce(vrPivot.transform.forward * speed);
+        // The direction is the head's world-space forward, so the force is applied in world axes.
+        thisRigidbody.AddForce(vrPivot.transform.forward * speed);
     }
 }

@@ -148,6 +148,7 @@ public class moveCones : MonoBehaviour
 					
 					transform.position = target_obj.position;
 					transform.rotation = target_obj.rotation;
+                    atLocation = true;
                 }
                 break;
 
@@ -171,6 +172,7 @@ public class moveCones : MonoBehaviour
 
                     cone3.transform.position = target3.position;
                     cone3.transform.rotation = target3.rotation;
+                    atLocation = true;
                 }
                 break;
 

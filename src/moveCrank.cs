@@ -91,6 +91,7 @@ public class moveCrank : MonoBehaviour
                 {
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
 				break;
 			
@@ -104,6 +105,7 @@ public class moveCrank : MonoBehaviour
                 {
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
 				break;
 			

@@ -29,8 +29,8 @@ public class moveKeys : MonoBehaviour
     Vector3 origin1, origin2, origin3, origin4, origin_obj;
     Quaternion origin_rot_obj, origin_rot1, origin_rot2, origin_rot3, origin_rot4;
     /// <summary>
-    /// Starts false on every scene load even if objectStates says the item was already moved, so
-    /// the first click after reload always moves to the targets.
+    /// Set on scene load when objectStates already has the keys on their targets, so the next click
+    /// returns them.
     /// </summary>
     private bool atLocation;
     public GameObject key1, key2, key3, key4, unlock;
@@ -132,6 +132,7 @@ public class moveKeys : MonoBehaviour
                     key4.transform.rotation = target4.rotation;
                     transform.position = target_obj.position;
                     transform.rotation = target_obj.rotation;
+                    atLocation = true;
                 }
                 else
                 {
@@ -163,6 +164,7 @@ public class moveKeys : MonoBehaviour
                     key4.transform.position = target4.position;
                     key3.transform.rotation = target3.rotation;
                     key4.transform.rotation = target4.rotation;
+                    atLocation = true;
                 }
                 break;
             default:

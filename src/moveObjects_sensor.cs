@@ -142,6 +142,7 @@ public class moveObjects_sensor : MonoBehaviour
                     // Only the shed copy takes the target rotation here; in case 0 and the vault
                     // branch of case 1 the object keeps its authored rotation.
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
                 break;
             // state for the item is in the shed and ready to be used and in the shed
@@ -152,6 +153,7 @@ public class moveObjects_sensor : MonoBehaviour
                     // update the orientation of the objects so they are in the proper place on the shed table
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
                 else
                 {

@@ -102,6 +102,7 @@ public class moveObjects_v2 : MonoBehaviour
                     // Move it to its proper shed location
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 } else
                 {
                     transform.position = origin_pos;
@@ -118,6 +119,7 @@ public class moveObjects_v2 : MonoBehaviour
                     // Move it to its proper object bin location
                     transform.position = target.position;
                     transform.rotation = target.rotation;
+                    atLocation = true;
                 }
                 break;
             default:

@@ -135,8 +135,9 @@ namespace UnityEngine
         public Vector3 angularVelocity;
         Vector3 force, torque;
 
-        // Forces on the body's own axes.
-        public void AddRelativeForce(Vector3 f) => force += transform.rotation * f;
+        public void AddForce(Vector3 f) => force += f;
+
+        // Torque on the body's own axes.
         public void AddRelativeTorque(Vector3 t) => torque += transform.rotation * t;
 
         internal void Step(float dt)

@@ -80,6 +80,13 @@ public class GarageTests
         Assert.Equal(0, States[Kit.Id("Walkie 1")] + States[Kit.Id("Keys")]);
         Assert.Equal(0, Object.FindObjectOfType<doNotDestroyEquipment>().equipCounter);
         Assert.False(play.Find("Walkie Mark").activeSelf);
+
+        // taken before the garage loads again: E returns them, counted once
+        play = new Play(1, Unlock + Take("Walkie 1", "Keys"));
+        Engine.LoadScene(1);
+        play.Do(Unlock + Take("Walkie 1", "Keys"));
+        Assert.Equal(0, States[Kit.Id("Walkie 1")] + States[Kit.Id("Keys")]);
+        Assert.Equal(0, Object.FindObjectOfType<doNotDestroyEquipment>().equipCounter);
     }
 
     [Fact]
@@ -141,6 +148,13 @@ public class GarageTests
         float coasted = player.position.z - moved;
         play.Do("wait 1");
         Assert.True(coasted < 0.5f && player.position.z - moved - coasted < 0.01f);
+
+        // turned a quarter, the body goes where the head looks
+        play = new Play(1, "wait 0.1");
+        player = play.Find("Player").transform;
+        player.rotation = Quaternion.Euler(0f, 90f, 0f);
+        play.Do("axis Vertical 1\nwait 1");
+        Assert.True(player.position.x > 0.5f && System.Math.Abs(player.position.z) < 0.01f);
     }
 
     [Fact]

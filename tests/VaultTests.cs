@@ -48,6 +48,13 @@ public class VaultTests
         Assert.True(play.Saw("Tripod Set shown") && play.Saw("Tripod In Place shown") && play.Saw("Safety Tape shown"));
         Assert.True(play.Find("Crank 1").transform.position == play.Find("Crank 1 Target").transform.position);
         Assert.True(play.Saw("Vault Step 2 shown") && play.Saw("Start Sensor Game shown"));
+
+        // placed before the vault loads again: E doesn't place them twice
+        int counter = Object.FindObjectOfType<doNotDestroyEquipment>().equipCounter;
+        Engine.LoadScene(2);
+        play.Do("wait 5.3\n" + Place("Vault Door") + "wait 3.5\n" + Place("Ladder", "Sensor 1"));
+        Assert.True(play.Find("Ladder").transform.position == play.Find("Ladder Target").transform.position);
+        Assert.Equal(counter, Object.FindObjectOfType<doNotDestroyEquipment>().equipCounter);
     }
 
     [Fact]
