@@ -13,7 +13,7 @@ public static class Intro
         GameObject scripts = Obj("Scripts", Vector3.zero);
         tutorial_00 tutorial = scripts.AddComponent<tutorial_00>();
         SceneSwitcher switcher = scripts.AddComponent<SceneSwitcher>();
-        scripts.AddComponent<nudgeGVREditorEmulator>();
+        scripts.AddComponent<nudgeGVREditorEmulator>().GVREmulator = GameObject.Find("GvrEditorEmulator");
         scripts.AddComponent<ExitApp>();
         scripts.AddComponent<resetDND>();
 

@@ -5,14 +5,15 @@ using UnityEngine;
 /// </summary>
 public class nudgeGVREditorEmulator : MonoBehaviour
 {
-    private GameObject GVREmulator;
+    [Tooltip("The GvrEditorEmulator object - set it here when it starts inactive, since Find only sees active objects")]
+    public GameObject GVREmulator;
 
     // Start is called before the first frame update
     void Start()
     {
         // This script exists to nudge the GVR Editor Emulator where there is no Cursor showing.  This is a bug in the VR library that needs to be corrected.
         // Turning the inactive component on and then off and then on again forces the Emulator to set its position properly
-        GVREmulator = GameObject.Find("GvrEditorEmulator");
+        if (GVREmulator == null) GVREmulator = GameObject.Find("GvrEditorEmulator");
         doNudge();
     }
 

@@ -75,6 +75,12 @@ public class IntroTests
         Assert.True(play.Saw("quit") && play.Game.Ended);
         play = new Play(0, "key JoystickButton3");
         Assert.True(play.Game.Ended);
+
+        // an emulator that starts inactive is turned on all the same
+        play = new Play(0);
+        play.Find("GvrEditorEmulator").SetActive(false);
+        play.Do("wait 0.1");
+        Assert.True(play.Find("GvrEditorEmulator").activeSelf);
     }
 
     [Fact]
