@@ -314,7 +314,8 @@ public class sensorGame_2 : MonoBehaviour
         }
         else
         {
-            isTimer = true;
+            // the sensor travels while a move button is held
+            isTimer = OVRButtonValue == 0;
         }
 
 

@@ -60,7 +60,8 @@ public class SensorGameTests
     {
         var play = Play.Vault(VaultTests.Carried);
         Object.FindObjectOfType<dontDestroyProgress>().atmosCheckAttempts = 1;
-        play.Do(Started + Dive(1f));
+        // stops just under five seconds: the travel between them doesn't count
+        play.Do(Started + Dive(4.8f));
         Assert.True(play.Saw("Too Fast Text shown") && play.Saw("Level Times shown"));
         Assert.False(play.Saw("Bad Air Text shown") || play.Saw("Success Text shown"));
         Assert.Equal(Color.red, Game(play).level0Time.color);
