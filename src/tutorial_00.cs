@@ -16,7 +16,7 @@ public class tutorial_00 : MonoBehaviour
     public GameObject[] UIsTutorial;
     public AudioClip[] audioTutorial;
     /// <summary>
-    /// In seconds, but converted to a whole number for Play, so 0.5 becomes 0 and 1.6 becomes 2.
+    /// In seconds; converted to samples at 44.1 kHz for Play.
     /// </summary>
     public float audioDelay = 0.5f;
 
@@ -58,8 +58,8 @@ public class tutorial_00 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Convert to uint to pass into play
-        audioDelayActual = System.Convert.ToUInt64(audioDelay);
+        // Convert to samples at 44.1 kHz to pass into play
+        audioDelayActual = System.Convert.ToUInt64(audioDelay * 44100);
 
         // Turn off all the canvases and colliders
         for (int i = 0; i < UIsTutorial.Length; i++)

@@ -44,10 +44,9 @@ public class tutorial_garage : MonoBehaviour
 
     void Start()
     {
-        // Convert.ToUInt64 rounds to the nearest whole number, with halves going to even, so 0.5
-        // becomes 0 and 1.5 becomes 2. AudioSource.Play(ulong) reads this value as a delay in
-        // samples, not seconds.
-        audioDelayActual = Convert.ToUInt64(audioDelay);
+        // AudioSource.Play(ulong) reads the delay in samples, so the seconds are converted at
+        // 44.1 kHz.
+        audioDelayActual = Convert.ToUInt64(audioDelay * 44100);
         
         // Every panel and collider starts hidden. Each one appears only when tutorialStep reaches
         // it.

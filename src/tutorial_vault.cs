@@ -78,9 +78,9 @@ public class tutorial_vault : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // rounds the audio delay float to an int that can be used to increase the start time of the audio clip
+        // converts the audio delay in seconds to samples at 44.1 kHz, the unit Play takes, to delay the start of the audio clip
         // needed to offset the load time of the audio clip
-        audioDelayActual = System.Convert.ToUInt64(audioDelay);
+        audioDelayActual = System.Convert.ToUInt64(audioDelay * 44100);
 
         // hide all UIS placed in the holding array
         for(int i = 0; i < UIsTutorial.Length; i++)

@@ -5,7 +5,7 @@ using Xunit;
 public class GarageTests
 {
     // the foreman's steps 0 and 1, then step 2 unlocks the equipment
-    public const string Unlock = "wait 5.1\nbutton Trigger\nwait 0.1\n";
+    public const string Unlock = "wait 5.6\nbutton Trigger\nwait 0.1\n";
 
     public static string Take(params string[] items) => string.Concat(items.Select(i => $"look {i}\nkey E\n"));
 
@@ -18,7 +18,7 @@ public class GarageTests
     {
         var play = new Play(1, "wait 2.1");
         Assert.True(play.Saw("Garage Step 0 shown") && play.Saw("Foreman plays Garage Clip 0") && play.Saw("Foreman talking = true"));
-        play.Do("wait 3\nbutton Trigger\nwait 0.1");
+        play.Do("wait 3.5\nbutton Trigger\nwait 0.1");
         Assert.True(play.At("Garage Step 0 hidden") < play.At("Garage Step 2 shown"));
         Assert.True(play.Saw("Garage Step 1 hidden") && play.Saw("Foreman plays Garage Clip 2") && play.Saw("Unlock shown"));
     }

@@ -10,7 +10,7 @@ public class IntroTests
         Assert.True(play.Saw("Intro Step 0 shown") && play.Saw("Supervisor plays Intro Clip 0") && play.Saw("Supervisor talking = true"));
 
         // step 0 closes when its clip ends, the next step shows after the step delay
-        play.Do("wait 3.3");
+        play.Do("wait 3.8");
         Assert.True(play.At("Supervisor talking = false") < play.At("Intro Step 0 hidden"));
         Assert.True(play.At("Intro Step 0 hidden") < play.At("Intro Step 1 shown"));
 
@@ -19,11 +19,11 @@ public class IntroTests
         play.Do("button Trigger\nwait 0.3\nbutton Touchpad\nwait 0.3");
         Assert.True(play.Saw("Intro Step 2 shown") && play.Saw("Intro Step 3 shown") && play.Saw("Intro Collider 0 shown"));
 
-        play.Do("button Back\nwait 3.5");
+        play.Do("button Back\nwait 4");
         Assert.True(play.Saw("Intro Step 5 shown") && play.Saw("Intro Collider 1 shown"));
         Assert.True(play.Get<Outline>("Clipboard").enabled);
 
-        play.Do("look Clipboard\nbutton Trigger\nwait 0.3\nbutton Trigger\nwait 3.5\nbutton Trigger\nwait 3.5");
+        play.Do("look Clipboard\nbutton Trigger\nwait 0.3\nbutton Trigger\nwait 4\nbutton Trigger\nwait 3.5");
         Assert.True(play.Saw("Intro Collider 2 shown") && play.Saw("Intro Step 9 shown"));
         Assert.True(play.Saw("Intro Collider 3 shown") && play.Saw("Unlock shown"));
     }
@@ -31,7 +31,7 @@ public class IntroTests
     [Fact]
     public void IdleSupervisorRepeatsTheStep()
     {
-        var play = new Play(0, "wait 5.6").Do("wait 39.5");
+        var play = new Play(0, "wait 6.1").Do("wait 39.5");
         Assert.False(play.Saw("Supervisor plays Intro Clip 1"));
         play.Do("wait 0.5");
         Assert.True(play.Saw("Supervisor plays Intro Clip 1"));

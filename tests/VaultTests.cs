@@ -26,7 +26,7 @@ public class VaultTests
         play.Do(Place("Vault Door") + "wait 2.5");
         Assert.True(play.Get<Animator>("Vault Door").GetBool("VaultOpened"));
         Assert.False(play.Saw("Vault Step 1 shown"));
-        play.Do("wait 0.6");
+        play.Do("wait 1.1");
         Assert.True(play.At("Supervisor talking = false") < play.At("Vault Step 1 shown"));
         Assert.True(play.Saw("Supervisor plays Vault Clip 1"));
         Assert.All(play.Get<manageEquipmentColliders>("Scripts").equipmentColliders, c => Assert.True(c.enabled));
@@ -124,10 +124,10 @@ public class VaultTests
     {
         var play = Play.Vault(Carried).Do("wait 5.3");
         play.Find("Enter Vault").SetActive(true);
-        play.Do("go Enter Vault\nwait 5\nlook Lever\nkey E\nwait 6.6");
+        play.Do("go Enter Vault\nwait 5\nlook Lever\nkey E\nwait 7.8");
         Assert.True(play.Saw("Vault Step 7 shown") && play.Saw("Vault Step 8 shown"));
         Assert.False(play.Saw("scene 3 loaded"));
-        play.Do("wait 5");
+        play.Do("wait 5.5");
         Assert.True(play.Saw("scene 3 loaded"));
     }
 }
