@@ -97,7 +97,7 @@ public class tutorial_00 : MonoBehaviour
             currentTime -= UnityEngine.Time.deltaTime;
 
             // Check the time
-            if(currentTime < 0.0f && isTalking == false)
+            if(currentTime < 0.0f && isTalking == false && promptPointer < audioTutorial.Length)
             {
                 // Reset the timer since we are about to run the prompt
                 resetTimer();

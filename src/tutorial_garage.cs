@@ -81,7 +81,7 @@ public class tutorial_garage : MonoBehaviour
 
             // The prompt is never repeated while the supervisor is still speaking. The timer is
             // reset first so the repeat is not retriggered on the next frame.
-            if(currentTime < 0.0f && !isTalking)
+            if(currentTime < 0.0f && !isTalking && promptPointer < audioTutorial.Length)
             {
                 resetTimer();
 
@@ -99,9 +99,8 @@ public class tutorial_garage : MonoBehaviour
     }
 
     /// <summary>
-    /// Steps at or past UIsTutorial.Length do nothing, but promptPointer is still updated. An idle
-    /// repeat would then index audioTutorial with that value, so audioTutorial must hold at least
-    /// as many clips as any step reached.
+    /// Steps at or past UIsTutorial.Length do nothing, but promptPointer is still updated. The idle
+    /// repeat skips a promptPointer that has no clip in audioTutorial.
     /// </summary>
     public void tutorialStep(int val)
     {

@@ -116,7 +116,7 @@ public class tutorial_vault : MonoBehaviour
             currentTime -= Time.deltaTime;
 
             // prompt the user if they need it and they are not resetting the timer 
-            if (currentTime < 0 && isTalking == false)
+            if (currentTime < 0 && isTalking == false && promptPointer < audioTutorial.Length)
             {
                 //override
                 resetTimer();
