@@ -23,7 +23,7 @@ public class Bounce : MonoBehaviour
 
 		// Bounce Code
 		tempPos = posOffset;
-		tempPos.y += Mathf.Sin (Time.fixedTime * Mathf.PI * frequency) * amplitude;
+		tempPos.y += Mathf.Sin (Time.time * Mathf.PI * frequency) * amplitude;
 		transform.position = tempPos;
 	}
 }

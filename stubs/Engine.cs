@@ -217,7 +217,6 @@ namespace UnityEngine
     {
         public static float time => Engine.frame * Engine.FrameTime;
         public static float deltaTime => Engine.FrameTime;
-        public static float fixedTime => time;
     }
 
     public static class Random
