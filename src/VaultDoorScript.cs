@@ -50,8 +50,8 @@ public class VaultDoorScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        //turn on the unlocked keyIcon UI
-        unlocked.SetActive(true);
+        //turn off the unlocked keyIcon UI until the door is opened
+        unlocked.SetActive(false);
         // make sure this object is inactive
         isActive = false;
         // determine if we of the keys to open the vault
