@@ -22,6 +22,8 @@ public class doOutline_02 : MonoBehaviour
 
 	public void setOutlineBool(bool val)
 	{
+		// drop a delayed turn-off still pending, so it can't undo this call
+		StopAllCoroutines ();
 		StartCoroutine (runOutline (val));
 	}
 

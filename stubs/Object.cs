@@ -152,6 +152,8 @@ namespace UnityEngine
             if (gameObject.activeInHierarchy && co.Step()) Engine.coroutines.Add(co);
             return co;
         }
+
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public enum Space { World, Self }
