@@ -65,15 +65,16 @@ public static class Kit
     // an item's target, on a higher, wider ring
     public static GameObject Target(string item, int slot) => Obj(item + " Target", Ring(slot, 8f, 4f));
 
-    // "Do Not Destroy" and "Progress Tracker", kept across scene loads
-    public static void Persistent()
+    // "Do Not Destroy" and "Progress Tracker", kept across scene loads; returns this scene's own tracker
+    public static dontDestroyProgress Persistent()
     {
         GameObject dnd = Obj("Do Not Destroy", Vector3.zero);
         dnd.AddComponent<doNotDestroyEquipment>();
         dnd.AddComponent<manageDoNotDestroyProgress>();
         GameObject progress = Obj("Progress Tracker", Vector3.zero);
-        progress.AddComponent<dontDestroyProgress>();
+        dontDestroyProgress tracker = progress.AddComponent<dontDestroyProgress>();
         progress.AddComponent<ManageDontDestroyEquipment>();
+        return tracker;
     }
 
     // the key holder and its four keys, with their targets beside the holder's target

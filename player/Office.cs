@@ -10,7 +10,7 @@ public static class Office
     public static void Build(Game game)
     {
         Rig();
-        Persistent();
+        dontDestroyProgress tracker = Persistent();
 
         GameObject scripts = Obj("Scripts", Vector3.zero);
         tutorial_Debrief tutorial = scripts.AddComponent<tutorial_Debrief>();
@@ -50,7 +50,7 @@ public static class Office
         GameObject phone = Obj("Office Phone", Ring(-5));
         Box(phone, Items);
         emsFinish finish = phone.AddComponent<emsFinish>();
-        finish.dontDestroyProgressScript = GameObject.Find("Progress Tracker").GetComponent<dontDestroyProgress>();
+        finish.dontDestroyProgressScript = tracker;
         finish.tutorial_DebriefScript = tutorial;
         finish.emsMakeCall = Obj("Make Call", Ring(-5, 5f, 1f));
         finish.emsCalled = Obj("Office Called", Ring(-5, 5f, 1f));

@@ -25,6 +25,8 @@ public class emsFinish : MonoBehaviour
 		{
 			if (Input.GetKeyUp (KeyCode.E) || Input.GetKeyUp (KeyCode.JoystickButton1) || Input.GetMouseButtonDown(0))
 			{
+				// the scene's own tracker is destroyed when one is carried from an earlier scene
+				if (!dontDestroyProgressScript) dontDestroyProgressScript = FindObjectOfType<dontDestroyProgress>();
 				dontDestroyProgressScript.emsFinish = true;
 				emsMakeCall.SetActive (false);
 				emsCalled.SetActive (true);

@@ -50,6 +50,8 @@ public class OfficeTests
         Assert.Single(Object.FindObjectsOfType<dontDestroyProgress>());
         Assert.Equal(2, equipment.objectStates[Kit.Id("Hard Hat 1")]);
         Assert.True(progress.emsCalled && progress.harnessChecked);
+        play.Do("look Office Phone\nkey E");
+        Assert.True(progress.emsFinish);
     }
 
     [Fact]
