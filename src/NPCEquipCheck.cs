@@ -158,32 +158,32 @@ public class NPCEquipCheck : MonoBehaviour
             NeededEquipCounter++;
 
         }
-        // Keycard Check
+        // Keys Check
         if (k1.transform.position == kT1.transform.position || k2.transform.position == kT2.transform.position || k3.transform.position == kT3.transform.position || k4.transform.position == kT4.transform.position)
         {
             NeededEquipCounter++;
         }
-        // Radiation Check
+        // Crank Check
         if (crank1.transform.position == crank1T.transform.position || crank2.transform.position == crank2T.transform.position)
         {
             NeededEquipCounter++;
         }
-        // Vault Check
+        // Ladder Check
         if (ladder.transform.position == ladderT.transform.position)
         {
             NeededEquipCounter++;
         }
-        // Lambda Check
+        // Cones Check
         if (cone1.transform.position == cone1T.transform.position)
         {
             NeededEquipCounter++;
         }
-        // GAMMA Check
+        // Tripod Check
         if (tripod.transform.position == tripodT.transform.position)
         {
             NeededEquipCounter++;
         }
-        // PULSAR Check
+        // Allegro Check
         if (allegro1.transform.position == allegro1T.transform.position || allegro2.transform.position == allegro2T.transform.position)
         {
             NeededEquipCounter++;
