@@ -157,7 +157,7 @@ public class moveAllegro : MonoBehaviour
 
             if(inShed)
             {
-                updatedoNotDestroyProgress(1);
+                updatedoNotDestroyEquipment(1);
 
                 // In the shed, the second tube is moved to a placeholder target instead of staying
                 // where it was.
@@ -165,7 +165,7 @@ public class moveAllegro : MonoBehaviour
             }
             else
             {
-                updatedoNotDestroyProgress(2);
+                updatedoNotDestroyEquipment(2);
             }
         }
         else
@@ -176,11 +176,11 @@ public class moveAllegro : MonoBehaviour
                 atLocation = !atLocation;
 				if(inShed)
 				{
-					updatedoNotDestroyProgress(0);
+					updatedoNotDestroyEquipment(0);
 				}
 				else
 				{
-					updatedoNotDestroyProgress(1);
+					updatedoNotDestroyEquipment(1);
 				}
             }
         }
@@ -190,7 +190,7 @@ public class moveAllegro : MonoBehaviour
 	/// equipCounter goes up only on a change to state 1. Changes to 0 or 2 both lower it, so taking
 	/// an item (up 1) and placing it at the vault (down 1) leaves the count unchanged.
 	/// </summary>
-	private void updatedoNotDestroyProgress(int val)
+	private void updatedoNotDestroyEquipment(int val)
 	{
 		doNotDestroyEquipmentScript.objectStates[objectID] = val;  //User has Allegro holder
 
