@@ -60,11 +60,6 @@ public class emitRayVaultAllegro : MonoBehaviour
 
 
 
-        if (lookingAT)
-        {
-            bool Click = Input.GetMouseButtonDown(0);
-        }
-
 
 
         // Activation is repeated every frame while looked at; deactivation happens once, on the

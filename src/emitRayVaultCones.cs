@@ -60,11 +60,6 @@ public class emitRayVaultCones : MonoBehaviour
 
 
 
-        if (lookingAT)
-        {
-            bool Click = Input.GetMouseButtonDown(0);
-        }
-
 
 
 

@@ -64,11 +64,6 @@ public class emitRayVaultCrank : MonoBehaviour
 
 
 
-        if (lookingAT)
-        {
-            bool Click = Input.GetMouseButtonDown(0);
-        }
-
 
 
 
@@ -99,7 +94,7 @@ public class emitRayVaultCrank : MonoBehaviour
             m_moveCrank.makeInactive();
 
 
-            m_tutorial_checkEquipementSetup.makeInactive(); ;
+            m_tutorial_checkEquipementSetup.makeInactive();
 
             m_doOutline_02.setOutlineBool(false);
 

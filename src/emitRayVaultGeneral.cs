@@ -60,11 +60,6 @@ public class emitRayVaultGeneral : MonoBehaviour
 
 
 
-        if(lookingAT)
-        {
-            bool Click = Input.GetMouseButtonDown(0);
-        }
-
 
 
 

@@ -59,11 +59,6 @@ public class emitRayVaultGeneralNoChk : MonoBehaviour
 
 
 
-        if (lookingAT)
-        {
-            bool Click = Input.GetMouseButtonDown(0);
-        }
-
 
 
 

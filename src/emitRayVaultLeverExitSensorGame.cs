@@ -49,14 +49,9 @@ public class emitRayVaultLeverExitSensorGame : MonoBehaviour
 
         if (lookingAT)
         {
-            bool Click = Input.GetMouseButtonDown(0);
-
-
-
-
             // Only fires on the frame the button goes down while gazing, so holding does not
             // repeat it.
-            if (Click)
+            if (Input.GetMouseButtonDown(0))
             {
 
                 m_turnOffSensorGame.runProcess();
