@@ -24,7 +24,7 @@ public class tutorialClearUI_00 : MonoBehaviour
     /// Holds the last input seen; it is never cleared, so one earlier press of the right button
     /// still counts later.
     /// </summary>
-    private inputVal m_inputVal_2 = inputVal.Empty;
+    private inputVal m_inputPressed = inputVal.Empty;
 
     [Tooltip("The name of the game object holding the tutorial_00 script")]
     public string ScriptsObject = "Scripts";
@@ -63,20 +63,20 @@ public class tutorialClearUI_00 : MonoBehaviour
             // Check for Input Type and change the target value accordingly
             if (OVRInput.GetDown(OVRInput.Button.PrimaryTouchpad, OVRInput.Controller.Active))
             {
-                m_inputVal_2 = inputVal.TouchPad;
+                m_inputPressed = inputVal.TouchPad;
             }
             if (OVRInput.GetDown(OVRInput.Button.Back, OVRInput.Controller.Active))
             {
-                m_inputVal_2 = inputVal.BackButton;
+                m_inputPressed = inputVal.BackButton;
             }
             // Checked last, so a trigger pressed on the same frame as another button wins.
             if (OVRInput.GetDown(OVRInput.Button.PrimaryIndexTrigger, OVRInput.Controller.Active))
             {
-                m_inputVal_2 = inputVal.Trigger;
+                m_inputPressed = inputVal.Trigger;
             }
 
             // Make the comparison
-            if (m_inputVal == m_inputVal_2)
+            if (m_inputVal == m_inputPressed)
             {
                 // This is the trigger set value
                 runDeactivation = true;

@@ -29,7 +29,7 @@ public class tutorialClearUI_garage : MonoBehaviour
         		/// Holds the most recent button press. It starts as Empty, so an inspector value of
         		/// Empty would match straight away on the first frame.
         		/// </summary>
-        		inputVal m_inputVal_2 = inputVal.Empty;
+        		inputVal m_inputPressed = inputVal.Empty;
     
         		[Tooltip("Set value to TRUE (checked) if this script disables the UI component once the audio playback stops")]
         		public bool useAudioToDisable;
@@ -69,22 +69,22 @@ public class tutorialClearUI_garage : MonoBehaviour
             //Use this with button presses (i.e. on Clipboard) - uncheck the box to get controller input to work
             if (OVRInput.GetDown(OVRInput.Button.PrimaryTouchpad, OVRInput.Controller.Active))
             {
-              m_inputVal_2 = inputVal.TouchPad;
+              m_inputPressed = inputVal.TouchPad;
             }
     
             if (OVRInput.GetDown(OVRInput.Button.Back, OVRInput.Controller.Active))
             {
-              m_inputVal_2 = inputVal.BackButton;
+              m_inputPressed = inputVal.BackButton;
             }
     
             // When several buttons are pressed in the same frame, the later check wins, so the
             // trigger takes priority.
             if (OVRInput.GetDown(OVRInput.Button.PrimaryIndexTrigger, OVRInput.Controller.Active))
             {
-              m_inputVal_2 = inputVal.Trigger;
+              m_inputPressed = inputVal.Trigger;
             }
     
-            if (m_inputVal == m_inputVal_2)
+            if (m_inputVal == m_inputPressed)
             {
               runDeactivation = true;
             }

@@ -35,7 +35,7 @@ public class tutorialClearUI_vault : MonoBehaviour
     private bool runDeactivation;
 
     // tracks the variable that can be used to store peoples input - default this to no press
-    private inputVal m_inputVal_2 = inputVal.Empty;
+    private inputVal m_inputPressed = inputVal.Empty;
 
 
 
@@ -83,7 +83,7 @@ public class tutorialClearUI_vault : MonoBehaviour
             // check for touchpad button press
             if(OVRInput.GetDown(OVRInput.Button.PrimaryTouchpad))
             {
-                m_inputVal_2 = inputVal.TouchPad;
+                m_inputPressed = inputVal.TouchPad;
             }
 
             // check for the back button press
@@ -91,18 +91,18 @@ public class tutorialClearUI_vault : MonoBehaviour
             {
                 // Presses in one frame are checked in order, so a trigger press overrides touchpad
                 // and back.
-                m_inputVal_2 = inputVal.BackButton;
+                m_inputPressed = inputVal.BackButton;
             }
 
             // check for the primary index trigger press
             if(OVRInput.GetDown(OVRInput.Button.PrimaryIndexTrigger))
             {
-                m_inputVal_2 = inputVal.Trigger;
+                m_inputPressed = inputVal.Trigger;
             }
 
 
             //check to see if the correct button has been pressed
-            if (m_inputVal == m_inputVal_2)
+            if (m_inputVal == m_inputPressed)
                 {
                     // turn off the UI
                     runDeactivation = true;
