@@ -54,7 +54,7 @@ public static class Kit
 
     public static int Id(string name) =>
         name == "Harness" ? 34 : System.Array.IndexOf(General, name) is int i && i >= 0 ? i
-        : 13 + System.Array.IndexOf(new[] { "Keys", "Safety Cones", "Allegro 1", "Allegro 2" }, name);
+        : General.Length + System.Array.IndexOf(new[] { "Keys", "Safety Cones", "Allegro 1", "Allegro 2" }, name);
 
     public static GameObject Hidden(GameObject go)
     {
